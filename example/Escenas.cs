@@ -29,8 +29,8 @@ public static class Escenas
 		menu.MM = Objeto("BotonJugar");
 		menu.Tienda = Objeto("BotonTienda");
 		menu.Rank = Objeto("BotonRanking");
-		var datos = Objeto("RellenarDatos").Con<RellenarDatos>();
-		datos.cuadroinicial = Objeto("CuadroInicial");
+		var datos = Objeto("CuadroInicial").Con<RellenarDatos>();
+		datos.cuadroinicial = datos.gameObject;
 		datos.textonombre = Objeto("TextoNombre", padre: datos.cuadroinicial).Con<Text>();
 		var volumen = Objeto("Volumen", 7, 4);
 		Caja(volumen, 1, 1, true);
@@ -75,8 +75,88 @@ public static class Escenas
 		fila.setScore(jugador.nombre, jugador.puntuacion, 1);
 	}
 
+	/// <summary>The camera carries what stays on screen: the click area, the start overlay, the
+	/// shot button, the backdrops, the spawners ahead and the destructor behind.</summary>
 	static void Juego()
 	{
+		var camara = Objeto("Main Camera", 4, 0, -10, tag: "MainCamera");
+		camara.Con<Camera>();
+		var sigue = camara.Con<Camara>();
+		sigue.posicionX = 4;
+		Caja(Objeto("AreaDeJuego", 0, 0, 15, camara), 17, 10, true);
+		var hoja = Objeto("HojaInformativa", 0, 0, 9, camara, "HojaInformativa");
+		Caja(hoja, 17, 10, true);
+		hoja.Con<DetenerPersonaje>().Detener = hoja;
+		var gatillo = Objeto("BotonShot", 7, -3.5f, 8, camara, "BotonShot");
+		Caja(gatillo, 1.5f, 1.5f, true);
+		var cielo = Objeto("Cielo", 0, 0, 20, camara);
+		cielo.Con<Renderer>();
+		cielo.Con<ScrollWithOutPlayer>().valorMultiplicado = 0.1f;
+		var destructor = Objeto("Destructor", -11, 10, 10, camara, "Destructor");
+		Caja(destructor, 1, 19, true);
+		destructor.Con<Rigidbody2D>().isKinematic = true;
+		destructor.Con<Destructor>();
+		var enemigos = Objeto("GenerarEnemigos", 10, 0.5f, 10, camara).Con<GenerarEnemigos>();
+		enemigos.alterarMin = 6; enemigos.alterarMax = 10;
+		enemigos.alterarMin2 = 5; enemigos.alterarMax2 = 8;
+		enemigos.alterarMin3 = 4; enemigos.alterarMax3 = 7;
+		var roca = Obstaculo("Roca", "Enemigo");
+		var virus = Obstaculo("Virus", "Virus");
+		enemigos.obj = new[] { roca };
+		enemigos.obj2 = new[] { roca, virus };
+		enemigos.obj3 = new[] { roca, virus, Obstaculo("VirusReyPantano", "VirusReyPantano") };
+		var suelo = Objeto("Suelo", 0, -0.5f, tag: "suelo");
+		suelo.layer = capaSuelo;
+		Caja(suelo, 100000, 1, false);
+
+		var efectoPantano = Objeto("EfectoPantano", activo: false);
+		var camaraLoca = Objeto("CamaraLoca", activo: false);
+		var musicaNivel = Sonido("MusicaNivel");
+		var musicaLoca = Sonido("MusicaLoca", false);
+		var sonidoMoneda = Sonido("SonidoMoneda");
+		var marcador = Objeto("Marcador", -6, 4, padre: camara).Con<TextMesh>();
+		var disparo = Recogible("Disparo", 0.2f);
+		disparo.GetComponent<Rigidbody2D>().velocity = new Vector2(12, 0);
+		disparo.Con<AutoDestruccion>().tiempo = 2;
+		var polvo = Objeto("Polvo");
+		polvo.Con<AutoDestruccion>().tiempo = 0.5f;
+		Motor.Prefab(polvo);
+
+		Llenar(Objeto("ActivarPersonajes").Con<ActivarPersonajes>(), nombre =>
+		{
+			var personaje = Objeto("Personaje", 0, 0.5f, tag: "Personaje");
+			personaje.Con<Rigidbody2D>();
+			Caja(personaje, 1, 1, false);
+			personaje.Con<Animator>();
+			personaje.Con<AudioSource>().clip = Clip();
+			var control = personaje.Con<ControlandoPersonaje>();
+			control.comprobandoSueloPosterior = Objeto("SueloPosterior", -0.3f, -0.5f, padre: personaje).transform;
+			control.comprobandoSueloAnterior = Objeto("SueloAnterior", 0.3f, -0.5f, padre: personaje).transform;
+			control.comprobadorS = new[] { control.comprobandoSueloPosterior, control.comprobandoSueloAnterior };
+			control.mascaraSuelo = 1 << capaSuelo;
+			control.botonshot = gatillo;
+			control.EfectoPantano = efectoPantano;
+			control.objetoDisparar = disparo;
+			control.particle = polvo;
+			var colision = personaje.Con<ColisionPersonaje>();
+			colision.camaraLoca = camaraLoca;
+			colision.audioLevel = musicaNivel.gameObject;
+			colision.audioLoco = musicaLoca.gameObject;
+			colision.coinAudio = sonidoMoneda.gameObject;
+			colision.TMMarcador = marcador;
+			personaje.SetActive(false);
+			typeof(Camara).GetField(nombre).SetValue(sigue, personaje.transform);
+			return personaje;
+		});
+
+		var comenzar = Objeto("Comenzar").Con<Comenzar>();
+		comenzar.TextoComenzar = Objeto("TextoComenzar").Con<Text>();
+		comenzar.nuevoRecord = Objeto("NuevoRecord").Con<Text>();
+		comenzar.positivo = Objeto("Positivo", activo: false);
+		comenzar.cuadroSalir = Objeto("CuadroSalir", activo: false);
+		foreach (var boton in new[] { "BotonReiniciar", "BotonTienda", "BotonRanking" }) { Objeto(boton, padre: comenzar.cuadroSalir); }
+		comenzar.sonidoBoton = Sonido("SonidoBoton");
+		Objeto("Puntuacion", 0, 4, padre: camara).Con<TextMesh>().gameObject.Con<MostrarPuntuacion>();
 	}
 
 	// Piezas
@@ -121,6 +201,23 @@ public static class Escenas
 		{
 			if (campo.FieldType == typeof(GameObject)) { campo.SetValue(componente, crear(campo.Name)); }
 		}
+	}
+
+	/// <summary>An obstacle prefab: a trigger sitting on the ground.</summary>
+	static GameObject Obstaculo(string nombre, string tag)
+	{
+		var obstaculo = Objeto(nombre, tag: tag);
+		Caja(obstaculo, 1, 1, true);
+		return Motor.Prefab(obstaculo);
+	}
+
+	/// <summary>A prefab with a trigger and a body that gravity leaves alone.</summary>
+	static GameObject Recogible(string nombre, float lado)
+	{
+		var recogible = Objeto(nombre, tag: nombre);
+		Caja(recogible, lado, lado, true);
+		recogible.Con<Rigidbody2D>().gravityScale = 0;
+		return Motor.Prefab(recogible);
 	}
 
 	/// <summary>A prefab that passes by and goes after a while.</summary>

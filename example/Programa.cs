@@ -68,14 +68,21 @@ public static class Programa
 		metodo.Invoke(componente, argumentos.ToArray());
 	}
 
+	static GameObject Buscar(string objeto)
+	{
+		var go = GameObject.Find(objeto);
+		if (go == null) { throw new ArgumentException("no hay " + objeto + " a la vista"); }
+		return go;
+	}
+
 	static void Escribir(string objeto, string texto)
 	{
-		GameObject.Find(objeto).GetComponent<Text>().text = texto;
+		Buscar(objeto).GetComponent<Text>().text = texto;
 	}
 
 	static void Ver(string objeto)
 	{
-		var go = GameObject.Find(objeto);
+		var go = Buscar(objeto);
 		var cuerpo = go.GetComponent<Rigidbody2D>();
 		Console.WriteLine("  " + objeto + ": posicion " + go.transform.position + (cuerpo != null ? ", velocidad " + cuerpo.velocity : ""));
 	}

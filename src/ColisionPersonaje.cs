@@ -56,6 +56,7 @@ public class ColisionPersonaje : MonoBehaviour
 	void Start()
 	{
 		tamañoInicial = transform.localScale;
+		PlayerPrefs.SetInt ("vidaPP", vida);	//la vida habilita los toques y clics de ControlandoPersonaje
 	}
 
 	void mostrarPuntuacion()
@@ -118,9 +119,8 @@ public class ColisionPersonaje : MonoBehaviour
 			tiempoCrono = 0;
 		}
 
-		// Written every frame so other scenes can read the current run score.
-		PlayerPrefs.SetInt ("totalPuntos", puntosPartida);		//manda al PlayerPrefs para almacenar en Scripts Historial
-															   //y Comenzar Update
+		// Written every frame so MostrarPuntuacion and GenerarEnemigos read the current run score.
+		PlayerPrefs.SetInt ("puntuacion", puntosPartida);
 
 		nuevoRecord (); //Puntuacion maxima del jugador (disparado en Update)
 		mostrarPuntuacion (); //Puntuacion actual en el juego

@@ -523,6 +523,7 @@ public class ControlandoPersonaje : MonoBehaviour {
         {
             Debug.Log("FUNCIONA");
             perdio = true;
+            PlayerPrefs.SetInt("perdio", 1);
             corriendos = false;
             // Kinematic stops physics from moving the hero after the loss.
             rigi.isKinematic = true;

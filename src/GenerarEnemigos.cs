@@ -25,8 +25,7 @@ public class GenerarEnemigos : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Tiers are below 200, 201 to 599, and above 600. A score of exactly 200 or 600 matches
-        // none, so spawning pauses there.
+        // Tiers are below 200, 200 to 599, and 600 or more.
         if (PlayerPrefs.GetInt("puntuacion")<200)
         {
 
@@ -41,7 +40,7 @@ public class GenerarEnemigos : MonoBehaviour {
         }
         }
 
-        if (PlayerPrefs.GetInt("puntuacion") > 200 &&PlayerPrefs.GetInt("puntuacion") < 600)
+        if (PlayerPrefs.GetInt("puntuacion") >= 200 &&PlayerPrefs.GetInt("puntuacion") < 600)
         {
             if (distancia < transform.position.x)
             {
@@ -50,7 +49,7 @@ public class GenerarEnemigos : MonoBehaviour {
                 distancia += alterarDistancia;
             }
         }
-        if (PlayerPrefs.GetInt("puntuacion") > 600)
+        if (PlayerPrefs.GetInt("puntuacion") >= 600)
         {
             if (distancia < transform.position.x)
             {

@@ -17,6 +17,28 @@ static class Escena
 		Motor.Registro.Clear();
 	}
 
+	/// <summary>The game scene with the run started by a click after GO.</summary>
+	public static ControlandoPersonaje Correr()
+	{
+		Cargar("Juego");
+		PlayerPrefs.SetString("nombres", "principal");
+		Motor.Cuadros(180);
+		Motor.Clic(0, centro);
+		Motor.Cuadro();
+		return Componente<ControlandoPersonaje>();
+	}
+
+	public static readonly Vector3 centro = new Vector3(400, 240, 0);
+
+	/// <summary>A trigger with that tag, that far ahead of the character.</summary>
+	public static GameObject Poner(string tag, float adelante, float alto = 0.5f)
+	{
+		var cosa = new GameObject(tag) { tag = tag };
+		cosa.AddComponent<BoxCollider2D>().isTrigger = true;
+		cosa.transform.position = GameObject.Find("Personaje").transform.position + new Vector3(adelante, alto - 0.5f, 0);
+		return cosa;
+	}
+
 	public static GameObject Ver(string nombre)
 	{
 		return GameObject.Find(nombre);
