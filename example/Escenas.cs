@@ -1,6 +1,7 @@
 // The host's scenes, built from the scripts' components with the inspector values they imply, as
 // the editor's scene files would. Art and sound are blank placeholders.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -105,6 +106,19 @@ public static class Escenas
 		enemigos.obj = new[] { roca };
 		enemigos.obj2 = new[] { roca, virus };
 		enemigos.obj3 = new[] { roca, virus, Obstaculo("VirusReyPantano", "VirusReyPantano") };
+		var objetos = Objeto("Instantiate", 10, 1, 10, camara).Con<Instantiate>();
+		objetos.alterarMin = 3; objetos.alterarMax = 6;
+		objetos.obj = new[] { "VitaminaB", "VitaminaC", "VitaminaD", "Antidoto", "RojoInmune", "Estrella", "Moneda" }.Select(PickUp).ToArray();
+		var nubes = Objeto("Nubes", 10, 3.5f, 10, camara).Con<InstantiateWithOutMove>();
+		nubes.alterarMin = 2; nubes.alterarMax = 4;
+		nubes.obj = new[] { Pasajero("Nube") };
+		var montanas = Objeto("Montanas", 0, 0, 19, camara);
+		montanas.Con<Renderer>();
+		var avance = montanas.Con<ScrollWithPlayer>();
+		avance.avancePersonaje = camara;
+		avance.valorDividido = 20;
+		Llenar(Objeto("HoraMundos").Con<HoraMundos>(), nombre => Objeto(nombre, activo: false));
+		Objeto("ActivarAdG").Con<ActivarAdG>().GoogleAds = Objeto("GoogleAds", activo: false);
 		var suelo = Objeto("Suelo", 0, -0.5f, tag: "suelo");
 		suelo.layer = capaSuelo;
 		Caja(suelo, 100000, 1, false);
@@ -218,6 +232,22 @@ public static class Escenas
 		Caja(recogible, lado, lado, true);
 		recogible.Con<Rigidbody2D>().gravityScale = 0;
 		return Motor.Prefab(recogible);
+	}
+
+	/// <summary>A pick-up prefab that an enemy over it removes; the coin adds its rising text.</summary>
+	static GameObject PickUp(string nombre)
+	{
+		var pickUp = Recogible(nombre, 0.6f);
+		pickUp.Con<DetectedEnemy>();
+		if (nombre == "Estrella") { pickUp.Con<Rotacion>().velocidad = 90; }
+		if (nombre != "Moneda") { return pickUp; }
+		pickUp.Con<AudioSource>().clip = Clip();
+		var moneda = pickUp.Con<ScriptCoin>();
+		moneda.texto = Objeto("TextoCoin", 0, 0.5f, padre: pickUp, activo: false);
+		moneda.texto.Con<TextMesh>().text = "+1";
+		moneda.texto.Con<TextoCoin>();
+		moneda.coin = Objeto("coin", padre: pickUp);
+		return Motor.Prefab(pickUp);
 	}
 
 	/// <summary>A prefab that passes by and goes after a while.</summary>

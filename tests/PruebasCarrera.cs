@@ -138,7 +138,7 @@ public class PruebasCarrera
 			personaje.transform.position += new Vector3(11, 0, 0);
 			Motor.Cuadros(2);
 		}
-		var nuevos = Motor.Objetos.Where(o => o.name.EndsWith("(Clone)") && o.name != "Polvo(Clone)").ToList();
+		var nuevos = Motor.Objetos.Where(o => o.tag == "Enemigo" || o.tag.StartsWith("Virus")).ToList();
 		Assert.True(Motor.Objetos.Count(o => tramo.Contains(o.name)) > antes);
 		Assert.All(nuevos, o => Assert.Contains(o.name, tramo));
 	}
