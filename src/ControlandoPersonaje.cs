@@ -53,6 +53,7 @@ public class ControlandoPersonaje : MonoBehaviour {
     public int municiones;
     bool velocidadLoca;
     int foto;
+    string archivoFoto;
 
 
     //Screenshot
@@ -175,7 +176,7 @@ public class ControlandoPersonaje : MonoBehaviour {
 
         jugarPersonaje();
 
-
+        capturarPantalla();
     }
 
 
@@ -204,14 +205,15 @@ public class ControlandoPersonaje : MonoBehaviour {
         if (Input.GetKeyUp(KeyCode.DownArrow))
         {
             foto++;
-            name = "DralevelPhotos" + foto + ".png";
-            Application.CaptureScreenshot(name);
+            archivoFoto = "DralevelPhotos" + foto + ".png";
+            Application.CaptureScreenshot(archivoFoto);
             PlayerPrefs.SetInt("foto", foto);
         }
 
-        existeArchivo = System.IO.File.Exists(name);
+        existeArchivo = System.IO.File.Exists(archivoFoto);
         if (existeArchivo)
         {
+            System.IO.Directory.CreateDirectory(folderr);
             System.IO.File.Move("DralevelPhotos" + foto + ".png", "ScreenshotFolder/DralevelPhotos" + foto + ".png");
 
         }
