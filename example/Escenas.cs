@@ -169,6 +169,7 @@ public static class Escenas
 		comenzar.positivo = Objeto("Positivo", activo: false);
 		comenzar.cuadroSalir = Objeto("CuadroSalir", activo: false);
 		foreach (var boton in new[] { "BotonReiniciar", "BotonTienda", "BotonRanking" }) { Objeto(boton, padre: comenzar.cuadroSalir); }
+		Objeto("Compartir", padre: comenzar.cuadroSalir).Con<EnviarCompartir>();
 		comenzar.sonidoBoton = Sonido("SonidoBoton");
 		Objeto("Puntuacion", 0, 4, padre: camara).Con<TextMesh>().gameObject.Con<MostrarPuntuacion>();
 	}
