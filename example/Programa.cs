@@ -112,7 +112,7 @@ public static class Programa
 	static void Imprimir()
 	{
 		MirarEscena();
-		foreach (var grupo in Seguidos(Motor.Registro)) { Console.WriteLine("  " + grupo); }
+		foreach (var grupo in Motor.Registro.GroupBy(linea => linea)) { Console.WriteLine("  " + Veces(grupo.Key, grupo.Count())); }
 		Motor.Registro.Clear();
 		var ahora = new HashSet<GameObject>(Motor.Objetos.Where(o => o.activeInHierarchy));
 		foreach (var grupo in ahora.Except(visibles).GroupBy(o => o.name)) { Console.WriteLine("  muestra: " + Veces(grupo.Key, grupo.Count())); }
@@ -122,22 +122,9 @@ public static class Programa
 		cambios.Clear();
 	}
 
+	/// <summary>Equal lines as one, with a count.</summary>
 	static string Veces(string linea, int veces)
 	{
 		return linea + (veces > 1 ? " (x" + veces + ")" : "");
-	}
-
-	/// <summary>Equal lines in a row, as one line with a count.</summary>
-	static IEnumerable<string> Seguidos(IEnumerable<string> lineas)
-	{
-		string anterior = null;
-		int veces = 0;
-		foreach (var linea in lineas.Append(null))
-		{
-			if (linea == anterior) { veces++; continue; }
-			if (anterior != null) { yield return Veces(anterior, veces); }
-			anterior = linea;
-			veces = 1;
-		}
 	}
 }
