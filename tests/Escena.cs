@@ -17,11 +17,17 @@ static class Escena
 		Motor.Registro.Clear();
 	}
 
-	/// <summary>The game scene with the run started by a click after GO.</summary>
-	public static ControlandoPersonaje Correr()
+	/// <summary>The game scene with the run started by a click after GO; without the random
+	/// obstacles and pick-ups unless asked.</summary>
+	public static ControlandoPersonaje Correr(bool generadores = false)
 	{
 		Cargar("Juego");
 		PlayerPrefs.SetString("nombres", "principal");
+		if (!generadores)
+		{
+			Object.Destroy(Ver("GenerarEnemigos"));
+			Object.Destroy(Ver("Instantiate"));
+		}
 		Motor.Cuadros(180);
 		Motor.Clic(0, centro);
 		Motor.Cuadro();

@@ -45,6 +45,33 @@ public class PruebasCarrera
 	}
 
 	[Fact]
+	public void CorreElPersonajeElegidoYLaCamaraLoSigue()
+	{
+		Escena.Cargar("Juego");
+		PlayerPrefs.SetString("nombres", "super");
+		Motor.Cuadros(2);
+		var elegido = Escena.Componente<ActivarPersonajes>().Super;
+		Assert.Same(elegido, GameObject.Find("Personaje"));
+		elegido.transform.position += new Vector3(30, 0, 0);
+		Motor.Cuadro();
+		Assert.Equal(elegido.transform.position.x + 4, Camera.main.transform.position.x);
+	}
+
+	[Fact]
+	public void ElPanelLlevaALaTiendaYEscapeAlMenu()
+	{
+		Escena.Correr();
+		Escena.Componente<Comenzar>().irTienda();
+		Motor.Cuadros(12);
+		Assert.Equal("Cargando", Motor.escena);
+		Assert.Equal("Tienda", PlayerPrefs.GetString("escena"));
+		Motor.Cargar("Juego");
+		Motor.Tecla(KeyCode.Escape);
+		Assert.Equal("Cargando", Motor.escena);
+		Assert.Equal("MenuPrincipal", PlayerPrefs.GetString("escena"));
+	}
+
+	[Fact]
 	public void LaVelocidadSubeCadaOchentaUnidades()
 	{
 		var personaje = Escena.Correr();
@@ -130,7 +157,7 @@ public class PruebasCarrera
 	[InlineData(600, new[] { "Roca(Clone)", "Virus(Clone)", "VirusReyPantano(Clone)" })]
 	public void CadaTramoDePuntosSacaSusObstaculos(int puntos, string[] tramo)
 	{
-		var personaje = Escena.Correr();
+		var personaje = Escena.Correr(true);
 		personaje.GetComponent<ColisionPersonaje>().puntosPartida = puntos;
 		var antes = Motor.Objetos.Count(o => tramo.Contains(o.name));
 		for (int i = 0; i < 5; i++)

@@ -1,12 +1,14 @@
+using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using Xunit;
 
 public class PruebasCompartir
 {
 	[Fact]
-	public void PerderEnviaElCompartirAlServidorDeEstaMaquina()
+	public async Task PerderEnviaElCompartirAlServidorDeEstaMaquina()
 	{
 		var servidor = TcpListener.Create(80);
 		servidor.Start();
@@ -15,11 +17,9 @@ public class PruebasCompartir
 			Escena.Correr();
 			Escena.Poner("Enemigo", 0.8f);
 			UnityEngine.Motor.Cuadros(3);
-			var conexion = servidor.AcceptTcpClientAsync();
-			Assert.True(conexion.Wait(5000));
-			using (var cliente = conexion.Result)
+			using (var cliente = await servidor.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(5)))
 			{
-				var peticion = new StreamReader(cliente.GetStream()).ReadLine();
+				var peticion = await new StreamReader(cliente.GetStream()).ReadLineAsync();
 				Assert.StartsWith("GET ", peticion);
 				Assert.Contains("Clinicos", peticion);
 				Assert.Contains("EnviarCompartir.php ", peticion);

@@ -99,7 +99,7 @@ public class PruebasObjetos
 	[Fact]
 	public void UnaMonedaSumaUnoYSuTextoSubeYSeVa()
 	{
-		Escena.Correr();
+		Escena.Correr(true);
 		var moneda = UnityEngine.Object.Instantiate(Escena.Componente<Instantiate>().obj.Last(), GameObject.Find("Personaje").transform.position, Quaternion.identity);
 		Motor.Cuadros(2);
 		Assert.Equal(1, PlayerPrefs.GetInt("totalcoins"));
@@ -119,7 +119,7 @@ public class PruebasObjetos
 	[Fact]
 	public void LosGeneradoresEspacianPorDistanciaYPorTiempo()
 	{
-		Escena.Correr();
+		Escena.Correr(true);
 		var objetos = Escena.Componente<Instantiate>();
 		var nubes = Escena.Componente<InstantiateWithOutMove>();
 		var pickUps = new Func<int>(() => Motor.Objetos.Count(o => objetos.obj.Any(p => p.name + "(Clone)" == o.name)));
@@ -155,7 +155,7 @@ public class PruebasObjetos
 	[Fact]
 	public void ElDestructorQuitaLoQuePasaYLosEnemigosLosPickUps()
 	{
-		Escena.Correr();
+		Escena.Correr(true);
 		var atras = Escena.Poner("VitaminaB", -5, 1);
 		var pickUp = UnityEngine.Object.Instantiate(Escena.Componente<Instantiate>().obj[0], new Vector3(40, 1, 0), Quaternion.identity);
 		Escena.Poner("Enemigo", pickUp.transform.position.x - GameObject.Find("Personaje").transform.position.x, 1);
@@ -164,6 +164,25 @@ public class PruebasObjetos
 		Assert.False(pickUp);
 		Assert.NotNull(Escena.Ver("Suelo"));
 		Assert.NotNull(Escena.Ver("AreaDeJuego"));
+	}
+
+	[Fact]
+	public void ElPaisajeSeDesplazaYLaEstrellaGira()
+	{
+		Escena.Cargar("Juego");
+		Motor.Cuadros(100);
+		var cielo = Escena.Ver("Cielo").GetComponent<Renderer>().material;
+		Assert.Equal(0, cielo.mainTextureOffset.x);
+		var personaje = Escena.Correr(true);
+		personaje.transform.position += new Vector3(40, 0, 0);
+		var estrella = UnityEngine.Object.Instantiate(Escena.Componente<Instantiate>().obj[5], new Vector3(0, 5, 0), Quaternion.identity);
+		Motor.Cuadros(50);
+		Assert.True(Escena.Ver("Cielo").GetComponent<Renderer>().material.mainTextureOffset.x > 0);
+		Assert.Equal(Camera.main.transform.position.x / 20, Escena.Ver("Montanas").GetComponent<Renderer>().material.mainTextureOffset.x, 2);
+		Assert.Equal(-90, estrella.transform.rotation.eulerAngles.z, 1);
+		Escena.Cargar("MenuPrincipal");
+		Motor.Cuadros(20);
+		Assert.Equal((Time.time - Time.deltaTime) * 0.05f, Escena.Ver("Fondo").GetComponent<Renderer>().material.mainTextureOffset.x, 4);
 	}
 
 	[Fact]
