@@ -60,8 +60,7 @@ public static class Programa
 	static void Boton(string[] orden)
 	{
 		var nombre = orden[1].Split('.');
-		var componente = Motor.Objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-			.FirstOrDefault(c => c.GetType().Name == nombre[0]);
+		var componente = Motor.Activos<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == nombre[0]);
 		if (componente == null) { Console.WriteLine("  no hay " + nombre[0] + " activo"); return; }
 		var metodo = componente.GetType().GetMethod(nombre[1]);
 		var argumentos = metodo.GetParameters().Select((p, i) => Convert.ChangeType(orden[2 + i], p.ParameterType, CultureInfo.InvariantCulture));
@@ -91,7 +90,7 @@ public static class Programa
 	static void MirarTextos()
 	{
 		MirarEscena();
-		foreach (var c in Motor.Objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>()))
+		foreach (var c in Motor.Activos<Component>())
 		{
 			var texto = c is Text ? ((Text)c).text : c is TextMesh ? ((TextMesh)c).text : null;
 			if (texto == null || (textos.TryGetValue(c, out var antes) ? antes == texto : texto == "")) { continue; }

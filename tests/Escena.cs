@@ -58,6 +58,6 @@ static class Escena
 
 	public static T Componente<T>() where T : MonoBehaviour
 	{
-		return Motor.Objetos.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
+		return Motor.Activos<T>().First();
 	}
 }

@@ -46,15 +46,10 @@ namespace UnityEngine
 		const float gravedad = -9.81f;
 		internal static readonly HashSet<(Collider2D, Collider2D)> tocando = new HashSet<(Collider2D, Collider2D)>();
 
-		static List<T> Activos<T>() where T : Component
-		{
-			return Motor.objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
-		}
-
 		/// <summary>An active collider on a layer in the mask that the circle touches, or null.</summary>
 		public static Collider2D OverlapCircle(Vector2 punto, float radio, LayerMask mascara)
 		{
-			return Activos<Collider2D>().FirstOrDefault(c =>
+			return Motor.Activos<Collider2D>().FirstOrDefault(c =>
 			{
 				if ((mascara.value & (1 << c.gameObject.layer)) == 0) { return false; }
 				var dx = System.Math.Max(System.Math.Abs(punto.x - c.centro.x) - c.size.x / 2, 0);
@@ -67,19 +62,19 @@ namespace UnityEngine
 		/// camera where several are.</summary>
 		public static RaycastHit2D Raycast(Vector2 punto, Vector2 direccion)
 		{
-			var debajo = Activos<Collider2D>().Where(c =>
+			var debajo = Motor.Activos<Collider2D>().Where(c =>
 				System.Math.Abs(punto.x - c.centro.x) <= c.size.x / 2 && System.Math.Abs(punto.y - c.centro.y) <= c.size.y / 2);
 			return new RaycastHit2D { collider = debajo.OrderBy(c => c.transform.position.z).FirstOrDefault() };
 		}
 
 		internal static void Paso(float dt)
 		{
-			foreach (var cuerpo in Activos<Rigidbody2D>())
+			foreach (var cuerpo in Motor.Activos<Rigidbody2D>())
 			{
 				if (!cuerpo.isKinematic) { cuerpo.velocity += new Vector2(0, gravedad * cuerpo.gravityScale * dt); }
 				cuerpo.transform.position += (Vector3)(cuerpo.velocity * dt);
 			}
-			var colisionadores = Activos<Collider2D>();
+			var colisionadores = Motor.Activos<Collider2D>();
 			var entran = new List<(Collider2D, Collider2D)>();
 			var ahora = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colisionadores.Count; i++)

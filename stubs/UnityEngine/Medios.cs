@@ -57,11 +57,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get
-			{
-				return Motor.objetos.Where(o => o.tag == "MainCamera" && o.activeInHierarchy)
-					.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
-			}
+			get { return Motor.Activos<Camera>().FirstOrDefault(c => c.tag == "MainCamera"); }
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 punto)

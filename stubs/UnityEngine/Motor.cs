@@ -75,15 +75,15 @@ namespace UnityEngine
 
 		public static void Cuadro()
 		{
-			foreach (var b in Activos()) { Iniciar(b); }
-			foreach (var b in Activos()) { Llamar(b, "FixedUpdate"); }
+			foreach (var b in Activos<MonoBehaviour>()) { Iniciar(b); }
+			foreach (var b in Activos<MonoBehaviour>()) { Llamar(b, "FixedUpdate"); }
 			Physics2D.Paso(Time.deltaTime);
 			if (Input.GetMouseButtonDown(0) && Camera.main != null)
 			{
 				var hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 				if (hit.collider != null) { Enviar(hit.collider.gameObject, "OnMouseDown"); }
 			}
-			foreach (var b in Activos()) { Llamar(b, "Update"); }
+			foreach (var b in Activos<MonoBehaviour>()) { Llamar(b, "Update"); }
 			Time.cuadros++;
 			foreach (var i in invocaciones.Where(i => i.hora <= Time.time).ToList())
 			{
@@ -132,9 +132,10 @@ namespace UnityEngine
 			Input.toque = null;
 		}
 
-		static List<MonoBehaviour> Activos()
+		/// <summary>The components of that type on active objects, in the order they were made.</summary>
+		public static List<T> Activos<T>() where T : class
 		{
-			return objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+			return objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
 		}
 
 		static void Iniciar(MonoBehaviour b)
