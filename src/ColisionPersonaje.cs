@@ -20,7 +20,7 @@ public class ColisionPersonaje : MonoBehaviour
 	public int restarAVida = 8;
 	private int puntosBloque = 1;
 	private int puntosBloqueBonus = 2;
-	private int puntosNormalesVitaminasB = 100;
+	private int puntosNormalesVitaminasB = 2;
 	private int puntosNormalesVitaminasD = 4;
 	private int puntosNormalesVitaminasC = 6;
 	public int puntosEstrella = 50;

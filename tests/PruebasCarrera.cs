@@ -90,13 +90,13 @@ public class PruebasCarrera
 		Escena.Poner("VitaminaC", 0.5f);
 		Escena.Poner("VitaminaD", 0.5f);
 		Motor.Cuadros(2);
-		Assert.Equal(antes + 110, colision.puntosPartida);
+		Assert.Equal(antes + 12, colision.puntosPartida);
 		Escena.Poner("Estrella", 0.5f);
 		Motor.Cuadros(2);
-		Assert.Equal(antes + 160, PlayerPrefs.GetInt("puntuacion"));
-		Assert.Equal(antes + 160, PlayerPrefs.GetInt("record"));
-		Assert.Equal(antes + 160, PlayerPrefs.GetInt("Record"));
-		Assert.Equal((antes + 160).ToString(), Escena.Texto("Puntuacion"));
+		Assert.Equal(antes + 62, PlayerPrefs.GetInt("puntuacion"));
+		Assert.Equal(antes + 62, PlayerPrefs.GetInt("record"));
+		Assert.Equal(antes + 62, PlayerPrefs.GetInt("Record"));
+		Assert.Equal((antes + 62).ToString(), Escena.Texto("Puntuacion"));
 	}
 
 	[Fact]

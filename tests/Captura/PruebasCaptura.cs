@@ -22,7 +22,7 @@ public class PruebasCaptura
 			var puntos = colision.puntosPartida;
 			Escena.Poner("VitaminaB", 0.5f);
 			Motor.Cuadros(2);
-			Assert.Equal(puntos + 100, PlayerPrefs.GetInt("puntuacion"));
+			Assert.Equal(puntos + 2, PlayerPrefs.GetInt("puntuacion"));
 		}
 		finally
 		{
