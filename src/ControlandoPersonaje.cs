@@ -526,9 +526,11 @@ public class ControlandoPersonaje : MonoBehaviour {
             Debug.Log("FUNCIONA");
             perdio = true;
             PlayerPrefs.SetInt("perdio", 1);
+            PlayerPrefs.SetInt("vidaPP", 0);
             corriendos = false;
-            // Kinematic stops physics from moving the hero after the loss.
+            // Kinematic and still, physics no longer moves the hero after the loss.
             rigi.isKinematic = true;
+            rigi.velocity = Vector2.zero;
         }
 
         if (collider.gameObject.tag == "VirusReyPantano")

@@ -107,6 +107,10 @@ public class PruebasCarrera
 		Motor.Cuadros(3);
 		Assert.Equal(1, PlayerPrefs.GetInt("perdio"));
 		Assert.False(personaje.corriendos);
+		Assert.Equal(Vector2.zero, personaje.GetComponent<Rigidbody2D>().velocity);
+		Motor.Clic(0, Escena.centro);
+		Motor.Cuadro();
+		Assert.False(personaje.corriendos);
 		Assert.Equal("Game Over", Escena.Texto("TextoComenzar"));
 		Assert.NotNull(Escena.Ver("CuadroSalir"));
 		Assert.Equal("nuevo record: " + PlayerPrefs.GetInt("record"), Escena.Texto("NuevoRecord"));
