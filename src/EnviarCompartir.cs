@@ -24,7 +24,7 @@ public class EnviarCompartir : MonoBehaviour {
     IEnumerator compartir()
     {
 
-        direccion = new WWW("localhost//Clinicos//EnviarCompartir.php");
+        direccion = new WWW("http://localhost/Clinicos/EnviarCompartir.php");
 
         yield return direccion;
     }

@@ -20,9 +20,7 @@ public class PruebasCompartir
 			using (var cliente = await servidor.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(5)))
 			{
 				var peticion = await new StreamReader(cliente.GetStream()).ReadLineAsync();
-				Assert.StartsWith("GET ", peticion);
-				Assert.Contains("Clinicos", peticion);
-				Assert.Contains("EnviarCompartir.php ", peticion);
+				Assert.Equal("GET /Clinicos/EnviarCompartir.php HTTP/1.1", peticion);
 				cliente.GetStream().Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 1\r\n\r\n1"));
 			}
 		}

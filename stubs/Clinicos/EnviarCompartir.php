@@ -2,7 +2,7 @@
 // Stand-in for the share server, which can't be had here. Run as the router of PHP's built-in
 // server on this machine (see the README), it answers /Clinicos/EnviarCompartir.php, counts each
 // share it receives in compartidos.txt beside it, and answers the new count.
-$ruta = preg_replace('#/+#', '/', strtok($_SERVER['REQUEST_URI'], '?'));
+$ruta = strtok($_SERVER['REQUEST_URI'], '?');
 if ($ruta !== '/Clinicos/EnviarCompartir.php') {
     http_response_code(404);
     exit;

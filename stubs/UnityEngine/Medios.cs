@@ -76,7 +76,7 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			peticion = cliente.GetStringAsync(url.Contains("://") ? url : "http://" + url);
+			peticion = Task.Run(() => cliente.GetStringAsync(url));
 		}
 
 		public bool isDone { get { return peticion.IsCompleted; } }
