@@ -17,16 +17,15 @@ public class InstantiateWithOutMove : MonoBehaviour {
         // Spacing is in seconds here, not distance.
         tiempo += Time.deltaTime;
 
-        // distancia starts at 0, so the first spawn comes on the first frame. It then grows by
-        // each gap while the timer resets, so waits lengthen. With gaps of 2, the waits are 2, 4,
-        // then 6 s.
+        // distancia starts at 0, so the first spawn comes on the first frame. After each spawn the
+        // timer resets and distancia takes the next gap, so each wait is one gap.
         if (distancia < tiempo)
         {
                 Instantiate(obj[Random.Range(0, obj.Length)], transform.position, Quaternion.identity);
 
                 alterarDistancia = Mathf.Round(Random.Range(alterarMin, alterarMax));
             tiempo = 0;
-                distancia += alterarDistancia;
+                distancia = alterarDistancia;
         }
     }
 }

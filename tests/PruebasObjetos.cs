@@ -131,12 +131,14 @@ public class PruebasObjetos
 			Assert.Equal(cuantos, pickUps());
 		}
 		Escena.Cargar("Juego");
+		nubes = Escena.Componente<InstantiateWithOutMove>();
+		nubes.alterarMin = nubes.alterarMax = 2;
 		Motor.Cuadro();
 		Assert.Equal(1, Cuantos("Nube(Clone)"));
 		Motor.Cuadros(90);
 		Assert.Equal(1, Cuantos("Nube(Clone)"));
-		Motor.Cuadros(150);
-		Assert.Equal(2, Cuantos("Nube(Clone)"));
+		Motor.Cuadros(160);
+		Assert.Equal(3, Cuantos("Nube(Clone)"));
 	}
 
 	[Fact]
