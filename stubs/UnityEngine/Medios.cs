@@ -68,7 +68,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A real HTTP GET in the background; an address with no scheme is http.</summary>
+	/// <summary>A real HTTP GET in the background; a bad address ends in error, as in Unity.</summary>
 	public class WWW
 	{
 		static readonly HttpClient cliente = new HttpClient();
