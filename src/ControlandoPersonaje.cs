@@ -315,13 +315,11 @@ public class ControlandoPersonaje : MonoBehaviour {
 
     public void jugarPersonaje() {
 
-        velocidadPersonaje = velocidadPersonaje;
-
         AumentarVelocidad();
 
         // A raycast with a zero direction finds the collider under the pointer. The on-screen
         // buttons are matched by their tags.
-        posicionHit = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        posicionHit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         hit = Physics2D.Raycast(posicionHit, Vector2.zero);
 
@@ -407,7 +405,7 @@ public class ControlandoPersonaje : MonoBehaviour {
 
         if (SystemInfo.deviceType.ToString() == "Desktop")
         {
-            posicionHit = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            posicionHit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             hit = Physics2D.Raycast(posicionHit, Vector2.zero);
             if (hit.collider != null)
