@@ -80,13 +80,9 @@ public class ColisionPersonaje : MonoBehaviour
 		// ControlandoPersonaje.
 		controlandopersonaje = GameObject.Find ("Personaje").GetComponent<ControlandoPersonaje> ();
 
-		// The names are crossed over, but both flags are only used together.
-		var posteriorSuelos = controlandopersonaje.enSuelosAnterior;
-		var anteriorSuelos = controlandopersonaje.enSuelosPosterior;
-
 		// Ground scoring is re-armed only after both ground flags are false, so a landing counts
 		// once.
-		if (!posteriorSuelos && !anteriorSuelos) 
+		if (!controlandopersonaje.enSuelosPosterior && !controlandopersonaje.enSuelosAnterior) 
 		{
 			colisionoConSuelo = false;
 		}
