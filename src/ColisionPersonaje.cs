@@ -271,8 +271,7 @@ public class ColisionPersonaje : MonoBehaviour
 			Destroy (collider.gameObject);
 			PlayerPrefs.SetInt ("colores", 1);
 
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 
 			if (horaLoca == false) 
 			{
@@ -291,8 +290,7 @@ public class ColisionPersonaje : MonoBehaviour
 			Destroy (collider.gameObject);
 			PlayerPrefs.SetInt ("colores", 2);
 
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 
 			if (horaLoca == false) 
 			{
@@ -309,8 +307,7 @@ public class ColisionPersonaje : MonoBehaviour
 			Destroy (collider.gameObject);
 			PlayerPrefs.SetInt ("colores", 3);
 
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 			
 			if (horaLoca == false) 
 			{
@@ -324,8 +321,7 @@ public class ColisionPersonaje : MonoBehaviour
 		if (collider.gameObject.tag == "Antidoto") 
 		{
 			Destroy (collider.gameObject);			
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 			// An antidote adds ammo and scores like a B vitamin.
 			PlayerPrefs.SetInt ("municion", PlayerPrefs.GetInt ("municion") + 1);
 
@@ -342,8 +338,7 @@ public class ColisionPersonaje : MonoBehaviour
 		if (collider.gameObject.tag == "RojoInmune") 
 		{
 			Destroy (collider.gameObject);
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 			// Starts growth in Crecer on later frames.
 			PlayerPrefs.SetInt ("crecio", 1);
 		}
@@ -351,8 +346,7 @@ public class ColisionPersonaje : MonoBehaviour
 		{
 			Destroy (collider.gameObject);
 			pEstrella();
-			AudioSource plin = coinAudio.GetComponent<AudioSource>();
-			plin.Play();
+			coinAudio.GetComponent<AudioSource>().Play();
 			// Turns on bonus mode from the next Update onward.
 			PlayerPrefs.SetInt ("horaloca", 1);
 		}
