@@ -47,13 +47,13 @@ public class Comenzar : MonoBehaviour {
 
 			mostrarComenzar = comenzar - restarComenzar;
 
-			if (mostrarComenzar == 4) 
+			if (mostrarComenzar == comenzar) 
 			{
 				// Reads "nombre", not the "nombres" key that stores the character.
 				TextoComenzar.text = "¡Welcome\n " + PlayerPrefs.GetString ("nombre");
 			}
 
-			if (mostrarComenzar > 0 && mostrarComenzar < 4) 
+			if (mostrarComenzar > 0 && mostrarComenzar < comenzar) 
 			{
 				TextoComenzar.text = mostrarComenzar.ToString ();
 			}
