@@ -214,7 +214,7 @@ public class ControlandoPersonaje : MonoBehaviour {
         if (existeArchivo)
         {
             System.IO.Directory.CreateDirectory(folderr);
-            System.IO.File.Move(archivoFoto, "ScreenshotFolder/" + archivoFoto);
+            System.IO.File.Move(archivoFoto, folderr + "/" + archivoFoto);
 
         }
     }
